@@ -172,14 +172,14 @@ namespace PeldeVex
 		}
 
 		/// <summary>
-		/// Allows only DataSet types to be deserialized
+		/// Allows only DataSet types, and the types of a DataSet's own serialized values, to be deserialized
 		/// </summary>
 		private sealed class DataSetOnlyBinder : SerializationBinder
 		{
 			public override Type BindToType(string assemblyName, string typeName)
 			{
 				Type oType = Type.GetType(typeName + ", " + assemblyName);
-				if (oType == null || !typeof(DataSet).IsAssignableFrom(oType))
+				if (oType == null || !(typeof(DataSet).IsAssignableFrom(oType) || oType == typeof(Version) || oType == typeof(SerializationFormat)))
 				{
 					throw new SerializationException("Type not allowed: " + typeName);
 				}

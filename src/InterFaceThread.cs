@@ -69,6 +69,7 @@ namespace PeldeVex
 
 		public void StartReplicationThread(DataSet voDsInfo)
 		{
+			StartThread(voDsInfo);
 		}
 
 		#endregion

@@ -238,10 +238,10 @@ namespace PeldeVex
                     int.TryParse(this.cmbSheetSize.SelectedItem.ToString(), out this.iSheetSize);
                 int.TryParse(this.txtNoOfSheets.Text, out this.iNoOfSheets);
 
-                // filePath becomes the save path with ".rvt" appended unless the incoming value
+                // filePath becomes the save path with ".rvt" appended unless the save path
                 // already contains .RVT in any case. Its file name part is what
                 // ValidateDocumentMetaData checks for duplicates.
-                if (!filePath.ToUpper().Contains(".RVT"))
+                if (!this.txtSavePath.Text.ToUpper().Contains(".RVT"))
                     filePath = this.txtSavePath.Text.Trim() + ".rvt";
                 else
                     filePath = this.txtSavePath.Text.Trim();
@@ -425,7 +425,7 @@ namespace PeldeVex
                 // Duplicates are found by file name only, e.g. S:\Models\Tower.rvt is matched as
                 // Tower.rvt. The first query counts only documents stored under ORDER_ID -2, the
                 // second only those under any other order.
-                if (projectID.Equals(-1))
+                if (orderID.Equals(-1))
                     sSql[0] = string.Format("*,SELECT COUNT(IDOC_ID) AS DOCCOUNT FROM DOC_INFO DI" +
                         " INNER JOIN FILE_INDEX FI ON DI.FILE_ID = FI.FILE_ID WHERE FI.ORIGINAL_F_NAME = N'{0}' AND ORDER_ID = -2"
                         , this.oTools.CompileSQL(Path.GetFileName(filePath)));
@@ -449,13 +449,21 @@ namespace PeldeVex
                 else
                 {
                     this.oTools.GetNextID("NEXT_DOC_ID", "SYS_COUNTERS", ref iDocID, ref sErr);
-                    if(this.cmbRevSeries.SelectedText!=null)
-                       sRevSeries = cmbRevSeries.SelectedText;
-                    sSql[0] = null;
+                    if(this.cmbRevSeries.Text!=null)
+                       sRevSeries = cmbRevSeries.Text;
+                    // A document without a project is saved under the order id that the first
+                    // duplicate query counts.
+                    sSql = new string[] { "INSERT INTO FILE_INDEX (FILE_ID, ORIGINAL_F_NAME) VALUES (@p0, @p1)",
+                        "INSERT INTO DOC_INFO (IDOC_ID, FILE_ID, ORDER_ID, GENO_KEY, DOC_NO, DOC_DESCRIPTION, EXTERNAL_REV_NO," +
+                        " SHEET_NO, SHEET_SIZE, NO_OF_SHEETS, CREATED_ON) VALUES (@p0, @p0, @p1, @p2, @p3, @p4, @p5, @p6, @p7, @p8, @p9)" };
                     /*
                     * execute the sql statement against the database
                     */
-                    iReturn = oTools.ExecuteSQL(oTools.Native,sSql, ref sMessage, ref sErr);
+                    iReturn = oTools.ExecuteSQL(oTools.Native,sSql, ref sMessage, ref sErr,
+                        new object[] { iDocID, Path.GetFileName(filePath) },
+                        new object[] { iDocID, orderID.Equals(-1) ? (int)WrenchProject_ID.Clipboard : orderID, iSelectedGenId,
+                            txtDocNo.Text.Trim(), txtDocDescription.Text.Trim(), sRevSeries, sSheetNo, iSheetSize, iNoOfSheets,
+                            Convert.ToDateTime(sCurrentDate) });
                     //if insertion failed then throw error
                     if (iReturn < 0)
                     {

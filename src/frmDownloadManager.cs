@@ -121,10 +121,10 @@ namespace PeldeVex
                 }
                 else
                 {
-                    // Listeners get FinishedNotSuccessfully for every completed job, before the
-                    // operation type is checked, whatever the outcome of the transfer.
+                    // A completed job is a success; failures come from the container's own
+                    // status event.
                     if(evtDownload_Status != null)
-                        evtDownload_Status(Enumerators.DownloadStatus.FinishedNotSuccessfully , oDrowObject);
+                        evtDownload_Status(Enumerators.DownloadStatus.FinishedSuccessfully , oDrowObject);
                     // Only CHECK_OUT and CHECK_IN are dispatched; any other operation type does
                     // nothing further. A FILE_OPERATION_TYPE that is not numeric throws and is
                     // reported through the catch below.
@@ -300,6 +300,8 @@ namespace PeldeVex
             this.Icon = ((System.Drawing.Icon)(resources.GetObject("$this.Icon")));
             this.Name = "frmDownloadManager";
             this.Text = "Download/Upload Manager";
+            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.frmDownloadManager_FormClosing);
+            this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.frmDownloadManager_FormClosed);
             this.ResumeLayout(false);
         }
     }
