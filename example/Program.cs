@@ -29,6 +29,7 @@ namespace PeldeVexExample
                 oTools.Initilise();
 
                 Console.WriteLine("Machine IDs: " + oCTool.GetMachineIDs());
+                Console.WriteLine("Application data folder: " + oCTool.GetAppPath());
                 Console.WriteLine("Edit right on WBS 1: " + new Common(ref oTools).CheckWBS_EditRight(1, ref sErr));
                 if (!string.IsNullOrEmpty(sErr))
                     throw new Exception(sErr);
@@ -58,7 +59,7 @@ namespace PeldeVexExample
             }
             catch (Exception ex)
             {
-                CTool.ShowError(new string[] { ex.Message, ex.ToString() }, null);
+                CTool.ShowError(new string[] { ex.Message }, null);
             }
         }
     }
