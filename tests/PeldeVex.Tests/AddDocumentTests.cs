@@ -32,8 +32,7 @@ namespace PeldeVex.Tests
             Answer("frmSelect", f =>
             {
                 TreeView oTree = Find<TreeView>(f, "tvwItems");
-                oTree.SelectedNode = oTree.Nodes.Find(sNode, true).FirstOrDefault()
-                    ?? Flatten(oTree.Nodes).First(n => n.Text == sNode);
+                oTree.SelectedNode = Flatten(oTree.Nodes).First(n => n.Text == sNode);
                 Find<Button>(f, "btnOk").PerformClick();
             });
             Find<Button>(oDialog, sButton).PerformClick();
