@@ -266,8 +266,7 @@ namespace PeldeVex
         {
             try
             {
-
-
+                CDocLibrary.ofrmDownloadManager = null;
             }
             catch (Exception ex)
             {

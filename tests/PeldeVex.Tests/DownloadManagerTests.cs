@@ -29,7 +29,6 @@ namespace PeldeVex.Tests
             File.Delete(sWatchList);
             oTools.ServerURL = new Uri(Path.Combine(sFolder, "store")).AbsoluteUri;
             oTools.oRefreshCheckOutStatus += delegate { Interlocked.Increment(ref iRefreshed); };
-            CDocLibrary.ofrmDownloadManager = null;
         }
 
         public void Dispose()
@@ -125,9 +124,10 @@ namespace PeldeVex.Tests
             new InterFaceThread(ref oTools).StartThread(Jobs(WatchedCheckOut(5, Path.Combine(sFolder, "checkout", "Tower.rvt"))));
             WaitForHeard(2);
             Tools oManagerTools = (Tools)typeof(frmDownloadManager).GetField("oTools", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(oManager);
+            frmDownloadManager oOpen = CDocLibrary.ofrmDownloadManager;
             Close(oManager);
 
-            Assert.Same(oManager, CDocLibrary.ofrmDownloadManager);
+            Assert.Same(oManager, oOpen);
             Assert.Equal("renewed", oManagerTools.sToken);
             Assert.True(File.Exists(sWatchList));
         }
@@ -144,6 +144,25 @@ namespace PeldeVex.Tests
 
             Assert.Same(oUiThread, oClosedOn);
             Assert.True(((System.Windows.Forms.Form)typeof(frmDownloadManager).GetField("dwncntr", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(oManager)).IsDisposed);
+        }
+
+        [Fact]
+        public void StartThread_AfterTheWindowClosed_OpensANewManagerForTheJobs()
+        {
+            frmDownloadManager oFirst = Open(new InterFaceThread(ref oTools).StartThread,
+                Jobs(CheckIn(5, Path.Combine(sFolder, "Tower.rvt"))));
+            WaitForHeard(1);
+            Close(oFirst);
+
+            frmDownloadManager oSecond = Open(new InterFaceThread(ref oTools).StartThread,
+                Jobs(WatchedCheckOut(5, Path.Combine(sFolder, "checkout", "Tower.rvt"))));
+            WaitForHeard(2);
+            Close(oSecond);
+
+            Assert.NotSame(oFirst, oSecond);
+            Assert.Equal(new[] { "5 FinishedSuccessfully", "5 FinishedSuccessfully" }, oHeard);
+            Assert.Equal("central file", File.ReadAllText(Path.Combine(sFolder, "checkout", "Tower.rvt")));
+            Assert.Null(CDocLibrary.ofrmDownloadManager);
         }
 
         [Fact]
