@@ -26,6 +26,8 @@ namespace PeldeVex
 			}
 			finally
 			{
+				if (oErrRpt != null)
+					oErrRpt.Dispose();
 				oErrRpt = null;
 			}
 		}

@@ -212,7 +212,9 @@ namespace PeldeVex
             try
             {
                 // This needs the table built by CreateDataSet, so the form must have loaded first;
-                // otherwise the exception is reported through sErr. Each call appends one row.
+                // otherwise the exception is reported through sErr. Each call replaces the rows
+                // of earlier attempts with one row.
+                oDsFiles.Tables[0].Rows.Clear();
                 DataRow oDrow = oDsFiles.Tables[0].NewRow();
                 oDrow["ORIGINAL_F_NAME"] = this.txtFileName.Text.Trim();
                 oDrow["ORDER_ID"] = this.orderID;

@@ -99,8 +99,11 @@ namespace PeldeVex.Tests
             OnUiThread(() =>
             {
                 oDialog = OpenDialog();
-                Fill(oDialog, "Tower.rvt", "D-1");
+                Fill(oDialog, "Saved", "D-1");
                 Pick(oDialog, "btnGenealogy", "Unit A");
+                AnswerMessage();
+                Find<Button>(oDialog, "btnOk").PerformClick();
+                Fill(oDialog, "Tower.rvt", "D-1");
                 ComboBox oSeries = Find<ComboBox>(oDialog, "cmbRevSeries");
                 oSeries.SelectedIndex = 1;
                 oSeries.SelectionLength = 0;
@@ -108,7 +111,7 @@ namespace PeldeVex.Tests
             });
 
             Assert.Equal(1, oDialog.iDocID);
-            Assert.Single(oDialog.oDsDocMetaData.Tables[0].Rows);
+            Assert.Equal("Tower.rvt", ((DataRow)Assert.Single(oDialog.oDsDocMetaData.Tables[0].Rows))["ORIGINAL_F_NAME"]);
             Assert.Equal("S:\\NonProject\\Tower.rvt", oDialog.filePath);
             Assert.True(oDialog.bWrenchDoc);
             Assert.True(oDialog.IsDisposed);
@@ -120,11 +123,8 @@ namespace PeldeVex.Tests
         [Fact]
         public void Ok_RefusesBadEntries_AndCancelSavesNothing()
         {
-            string[] sMessage = null;
             string sErr = string.Empty;
             DataSet oDs = null;
-            oTools.ExecuteSQL(oTools.Native, new string[] { "INSERT INTO FILE_INDEX VALUES (7, 'Saved.rvt');" +
-                " INSERT INTO DOC_INFO (IDOC_ID, FILE_ID, ORDER_ID, DOC_NO, SHEET_NO) VALUES (7, 7, -2, 'D-7', '1')" }, ref sMessage, ref sErr);
 
             OnUiThread(() =>
             {

@@ -26,6 +26,8 @@ namespace PeldeVex.Tests
             " INSERT INTO ORDER_MASTER VALUES (10, 'ORD1', 2);" +
             " INSERT INTO BOM_GENEALOGY VALUES (1, NULL, 'Plant', 1, NULL), (2, 1, 'Unit A', 1, 3), (3, 1, 'Unit B', 1, NULL);" +
             " INSERT INTO CUSTOM_DOC_EXPORT_MAP VALUES (10, 0, 2, 'S:\\Models'), (-2, 0, 2, 'S:\\NonProject');" +
+            " INSERT INTO FILE_INDEX VALUES (7, 'Saved.rvt');" +
+            " INSERT INTO DOC_INFO (IDOC_ID, FILE_ID, ORDER_ID, DOC_NO, SHEET_NO) VALUES (7, 7, -2, 'D-7', '1');" +
             " INSERT INTO USER_RIGHTS VALUES ('designer', 1, 1, 1);";
 
         protected TestBase()
