@@ -114,8 +114,7 @@ namespace PeldeVex
 		/// </summary>
 		public string GetAppPath()
 		{
-			string ret = System.Environment.GetFolderPath( Environment.SpecialFolder.ApplicationData );
-			return ret;
+			return Environment.GetFolderPath( Environment.SpecialFolder.ApplicationData );
 		}
 
 		public string GetMachineIDs()

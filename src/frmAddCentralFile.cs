@@ -204,11 +204,6 @@ namespace PeldeVex
         /// <returns>integer</returns>
         private int GetFileDetails(ref DataSet oDsFiles, ref string filePath, ref string sErr)
         {
-            string vizFileName = string.Empty;
-            string centralFilePath = string.Empty;
-            string dwgFilePath = string.Empty;
-            string folderName = string.Empty;
-
             try
             {
                 // This needs the table built by CreateDataSet, so the form must have loaded first;
@@ -487,7 +482,7 @@ namespace PeldeVex
                         {
                             sErr = "A Document with the given Document Number and Sheet Number combination is already existing in Wrench.\r\nSpecify a new Document/Sheet Number.";
                         }
-                        if (sErr.ToString().Equals("Object reference not set to an instance of an object."))
+                        if (sErr.Equals("Object reference not set to an instance of an object."))
                         {
                             sErr = "Unable to process the request.\r\nSpecify a new Document/Sheet Number.";
                         }
@@ -534,7 +529,6 @@ namespace PeldeVex
                 // Each " --> " in the genealogy text becomes a folder level, e.g. "Plant --> Unit
                 // A --> Pump" becomes "Plant\Unit A\Pump".
                 string[] STemp = sGenealogy.Split(Sep, StringSplitOptions.None);
-                sGenealogy = string.Empty;
                 sGenealogy = string.Join("\\", STemp);
 
                 if (!this.txtFileName.Text.ToUpper().Contains(".RVT"))
@@ -638,13 +632,6 @@ namespace PeldeVex
         {
             string[] sSql = new string[1];
             DataSet oDswrenchOrder = new DataSet();
-            string filePath = string.Empty;
-
-            filePath = this.txtFileName.Text;
-
-            if (!filePath.ToUpper().Contains(".RVT"))
-              filePath += ".rvt";
-
             int iReturn = -1;
             //form the query to get the folder details based on the 
             //project, geno key and area code
@@ -690,7 +677,6 @@ namespace PeldeVex
             int iReturn = -1;
             int iRev_Series_ID = -1;
             int iArea_Code_ID = -1;
-            int iGenoKey = -1;
             int iOrder_ID = -1;
             sErr = string.Empty;
             string iRev_Series_ID_old_Ext = string.Empty;

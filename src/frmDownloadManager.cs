@@ -49,7 +49,6 @@ namespace PeldeVex
                 oTools.UserName = roTools.UserName;
                 oTools.UserOriginCode = roTools.UserOriginCode;
                 oTools.LogID = roTools.LogID;
-                oTools.SloginID = roTools.SloginID;
                 oTools.MainServerID = roTools.MainServerID;
                 oTools.LogOnServerID = roTools.LogOnServerID;
                 oTools.LogOnServerName = roTools.LogOnServerName;
@@ -76,7 +75,7 @@ namespace PeldeVex
                 // be hosted as a child filling this window.
                 dwncntr.TopLevel = false;
                 dwncntr.FormBorderStyle = FormBorderStyle.None;
-                dwncntr.Parent = (Form)this;
+                dwncntr.Parent = this;
                 dwncntr.Dock = DockStyle.Fill;
                 dwncntr.BringToFront();
                 dwncntr.Show();
