@@ -42,7 +42,7 @@ namespace PeldeVex
 			MemoryStream oMSUZipped = null;
 			MemoryStream oMSZipped = null;
 			DeflateStream osDeflater = null;
-			byte[] arr1 = null;
+			byte[] arrSerialized = null;
 
 			try
 			{
@@ -50,11 +50,11 @@ namespace PeldeVex
 				oMSUZipped = new MemoryStream();
 				voDSData.RemotingFormat = SerializationFormat.Xml;
 				oBiFormatter.Serialize(oMSUZipped , voDSData );
-				arr1 = oMSUZipped.ToArray();
+				arrSerialized = oMSUZipped.ToArray();
 
 				oMSZipped = new MemoryStream();
 				osDeflater = new DeflateStream (oMSZipped , CompressionMode.Compress);
-				osDeflater.Write(arr1 , 0 , arr1.Length);
+				osDeflater.Write(arrSerialized , 0 , arrSerialized.Length);
 				osDeflater.Flush();
 				osDeflater.Close();
 				ret  = oMSZipped.ToArray ();
@@ -65,7 +65,7 @@ namespace PeldeVex
 				oMSUZipped = null;
 				oMSZipped = null; 
 				osDeflater = null; 
-				arr1 = null;
+				arrSerialized = null;
 			}
 
 			return ret;

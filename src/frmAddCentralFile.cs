@@ -391,7 +391,7 @@ namespace PeldeVex
             string[] sMessage = new string[1];
             int iReturn = -1;
             DataSet oDs = new DataSet();
-            int iCout = -1;
+            int iDocCount = -1;
             string sRevSeries = string.Empty;
             string sCurrentDate = string.Empty;
             try
@@ -434,11 +434,11 @@ namespace PeldeVex
 
                 iReturn = this.oTools.GetData(this.oTools.Native, sSql, ref oDs, ref sErr);
 
-                // If the query returns no rows, iCout stays -1 and the name is treated as unused.
+                // If the query returns no rows, iDocCount stays -1 and the name is treated as unused.
                 if (oDs != null && oDs.Tables.Count > 0 && oDs.Tables[0].Rows.Count > 0)
-                    int.TryParse(oDs.Tables[0].Rows[0]["DOCCOUNT"].ToString(), out iCout);
+                    int.TryParse(oDs.Tables[0].Rows[0]["DOCCOUNT"].ToString(), out iDocCount);
 
-                if (iCout > 0)
+                if (iDocCount > 0)
                 {
                     sErr = "The file name already exists";
                     iReturn = -1;
@@ -519,11 +519,11 @@ namespace PeldeVex
         /// <returns>integer</returns>
         private int CreateFilePath(ref string sErr)
         {
-            string vizFile = string.Empty;
+            string sFileName = string.Empty;
             try
             {
                 string sSavePath = string.Empty;
-                string sSavePath1 = string.Empty;
+                string sSaveFilePath = string.Empty;
                 string sGenealogy = this.txtGenealogy.Text.Trim();
                 string[] Sep = new string[] { " --> " };
                 // Each " --> " in the genealogy text becomes a folder level, e.g. "Plant --> Unit
@@ -532,9 +532,9 @@ namespace PeldeVex
                 sGenealogy = string.Join("\\", STemp);
 
                 if (!this.txtFileName.Text.ToUpper().Contains(".RVT"))
-                    vizFile = this.txtFileName.Text + ".rvt";
+                    sFileName = this.txtFileName.Text + ".rvt";
                 else
-                    vizFile = this.txtFileName.Text;
+                    sFileName = this.txtFileName.Text;
 
                 //if project name is not empty then proceed
                 if (!string.IsNullOrWhiteSpace(this.txtOrderNo.Text))
@@ -543,8 +543,8 @@ namespace PeldeVex
                     // The save path is used as a prefix with no separator added, so it must end in
                     // "\". For example, "P:\" with project "ORD1" gives "P:\ORD1\Plant\Unit
                     // A\Pump\WIP\Tower.rvt".
-                    sSavePath1 = string.Format("{0}{1}\\{2}\\{3}\\{4}", this.txtSavePath.Text, this.txtOrderNo.Text,
-                           sGenealogy, "WIP", vizFile);
+                    sSaveFilePath = string.Format("{0}{1}\\{2}\\{3}\\{4}", this.txtSavePath.Text, this.txtOrderNo.Text,
+                           sGenealogy, "WIP", sFileName);
                     sSavePath = string.Format("{0}{1}\\{2}\\{3}", this.txtSavePath.Text, this.txtOrderNo.Text,
                            sGenealogy, "WIP");
                 }
@@ -555,8 +555,8 @@ namespace PeldeVex
                     // the project number.
                     sSavePath = string.Format("{0}NON PROJECT\\{1}\\{2}", this.txtSavePath.Text,
                         sGenealogy, "WIP");
-                    sSavePath1 = string.Format("{0}NON PROJECT\\{1}\\{2}\\{3}", this.txtSavePath.Text,
-                        sGenealogy, "WIP", vizFile);
+                    sSaveFilePath = string.Format("{0}NON PROJECT\\{1}\\{2}\\{3}", this.txtSavePath.Text,
+                        sGenealogy, "WIP", sFileName);
                 }
 
                 // Only the WIP folder is created here, and CreateDirectory also creates any
@@ -565,7 +565,7 @@ namespace PeldeVex
                     Directory.CreateDirectory(sSavePath);
 
                 //assign the file path to the text box
-                this.txtSavePath.Text = sSavePath1.Trim();
+                this.txtSavePath.Text = sSaveFilePath.Trim();
                 return 1;
             }
             catch (Exception ex)
@@ -631,7 +631,7 @@ namespace PeldeVex
             int genoKey, ref string sErr)
         {
             string[] sSql = new string[1];
-            DataSet oDswrenchOrder = new DataSet();
+            DataSet oDsExportMap = new DataSet();
             int iReturn = -1;
             //form the query to get the folder details based on the 
             //project, geno key and area code
@@ -649,13 +649,13 @@ namespace PeldeVex
             }
 
             //execute the query and get the folder details
-            iReturn = oTools.GetData(oTools.Native, sSql, ref oDswrenchOrder, ref sErr);
+            iReturn = oTools.GetData(oTools.Native, sSql, ref oDsExportMap, ref sErr);
 
-            if (iReturn > 0 && oDswrenchOrder != null && oDswrenchOrder.Tables.Count > 0
-                && oDswrenchOrder.Tables[0].Rows.Count > 0)
+            if (iReturn > 0 && oDsExportMap != null && oDsExportMap.Tables.Count > 0
+                && oDsExportMap.Tables[0].Rows.Count > 0)
             {
                 //get the savepath[i.e., export path] directly from the dataset
-                    return oDswrenchOrder.Tables[0].Rows[0]["FILEPATH"].ToString() + "\\" + this.txtFileName.Text;
+                    return oDsExportMap.Tables[0].Rows[0]["FILEPATH"].ToString() + "\\" + this.txtFileName.Text;
 
             }
 
@@ -676,10 +676,10 @@ namespace PeldeVex
             DataSet Doc_Info_Ds_Revision = new DataSet();
             int iReturn = -1;
             int iRev_Series_ID = -1;
-            int iArea_Code_ID = -1;
-            int iOrder_ID = -1;
+            int iInternal_Rev_No = -1;
+            int iFound_Rev_Series_ID = -1;
             sErr = string.Empty;
-            string iRev_Series_ID_old_Ext = string.Empty;
+            string sExternal_Rev_No = string.Empty;
             string[] strSQl = new string[1];
 
             Document.DocumentTools oDoc = new Document.DocumentTools(ref oTools);
@@ -708,9 +708,9 @@ namespace PeldeVex
                             && Doc_Info_Ds_Revision.Tables.Count > 0
                             && Doc_Info_Ds_Revision.Tables[0].Rows.Count > 0)
                         {
-                            iRev_Series_ID_old_Ext = Doc_Info_Ds_Revision.Tables[0].Rows[0]["EXTERNAL_REV_NO"].ToString();
-                            int.TryParse(Doc_Info_Ds_Revision.Tables[0].Rows[0]["INTERNAL_REV_NO"].ToString(), out iArea_Code_ID);
-                            iOrder_ID = iRev_Series_ID;
+                            sExternal_Rev_No = Doc_Info_Ds_Revision.Tables[0].Rows[0]["EXTERNAL_REV_NO"].ToString();
+                            int.TryParse(Doc_Info_Ds_Revision.Tables[0].Rows[0]["INTERNAL_REV_NO"].ToString(), out iInternal_Rev_No);
+                            iFound_Rev_Series_ID = iRev_Series_ID;
                         }
                     }
 
@@ -729,12 +729,12 @@ namespace PeldeVex
                             && Doc_Info_Ds_Revision.Tables.Count > 0
                             && Doc_Info_Ds_Revision.Tables[0].Rows.Count > 0)
                         {
-                            iRev_Series_ID_old_Ext =
+                            sExternal_Rev_No =
                                 Doc_Info_Ds_Revision.Tables[0].Rows[0]["EXTERNAL_REV_NO"].ToString();
                             int.TryParse(
                                 Doc_Info_Ds_Revision.Tables[0].Rows[0]["INTERNAL_REV_NO"].ToString(),
-                                out iArea_Code_ID);
-                            iOrder_ID = iRev_Series_ID;
+                                out iInternal_Rev_No);
+                            iFound_Rev_Series_ID = iRev_Series_ID;
                         }
                     }
                     if (!(Doc_Info_Ds_Revision != null && Doc_Info_Ds_Revision.Tables.Count != 0)
@@ -747,12 +747,12 @@ namespace PeldeVex
                             && Doc_Info_Ds_Revision.Tables.Count > 0
                             && Doc_Info_Ds_Revision.Tables[0].Rows.Count > 0)
                         {
-                            iRev_Series_ID_old_Ext =
+                            sExternal_Rev_No =
                                 Doc_Info_Ds_Revision.Tables[0].Rows[0]["EXTERNAL_REV_NO"].ToString();
                             int.TryParse(
                                 Doc_Info_Ds_Revision.Tables[0].Rows[0]["INTERNAL_REV_NO"].ToString(),
-                                out iArea_Code_ID);
-                            iOrder_ID = iRev_Series_ID;
+                                out iInternal_Rev_No);
+                            iFound_Rev_Series_ID = iRev_Series_ID;
                         }
                     }
                 }
